@@ -1,0 +1,35 @@
+using RaldaDor.bsDDConnectAPI.Domain;
+using RaldaDor.bsDDConnectAPI.Services;
+using System;
+using System.Threading.Tasks;
+
+namespace RaldaDor.bsDDConnectAPI.Infrastructure
+{
+    internal class BsDataDictionary
+    {
+        private const string k_url_ifc_class_info = @"https://api.bsdd.buildingsmart.org/api/Class/v1?uri=https://identifier.buildingsmart.org/uri/{0}/class/{1}&includeClassProperties=true&languageCode=it-IT";
+        private const string k_url_ifc_class_info_default = "buildingsmart/ifc/4.3";
+        private const string k_url_ifc_property_info = @"https://api.bsdd.buildingsmart.org/api/Property/v4?uri=%20{0}";
+
+        private string _dictionaryURI;
+
+        public BsDataDictionary(string dictionaryUri)
+        {
+            _dictionaryURI = string.IsNullOrWhiteSpace(dictionaryUri) || string.IsNullOrEmpty(dictionaryUri) ? k_url_ifc_class_info_default : dictionaryUri;
+        }
+
+        public async Task<BsDDClass> GetIfcClassInfoAsync(string className)
+        {
+            var httpService = new HttpService();
+            var response = await httpService.GetRequestAsync<BsDDClass>(string.Format(k_url_ifc_class_info, _dictionaryURI, className));
+            return response;
+        }
+
+        public async Task<BsDDProperty> GetIfcPropertyInfoAsync(string propertyUri)
+        {
+            var httpService = new HttpService();
+            var response = await httpService.GetRequestAsync<BsDDProperty>(string.Format(k_url_ifc_property_info, propertyUri));
+            return response;
+        }
+    }
+}
