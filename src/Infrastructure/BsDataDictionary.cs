@@ -7,9 +7,11 @@ namespace RaldaDor.bsDDConnectAPI.Infrastructure
 {
     internal class BsDataDictionary
     {
-        private const string k_url_ifc_class_info = @"https://api.bsdd.buildingsmart.org/api/Class/v1?uri=https://identifier.buildingsmart.org/uri/{0}/class/{1}&includeClassProperties=true&languageCode=it-IT";
+        private const string k_url_api_env = "BSDD_API_URL";
+        private const string k_url_api_default = @"https://api.bsdd.buildingsmart.org";
+        private const string k_url_ifc_class_info = @"/api/Class/v1?uri=https://identifier.buildingsmart.org/uri/{0}/class/{1}&includeClassProperties=true&languageCode=it-IT";
         private const string k_url_ifc_class_info_default = "buildingsmart/ifc/4.3";
-        private const string k_url_ifc_property_info = @"https://api.bsdd.buildingsmart.org/api/Property/v4?uri=%20{0}";
+        private const string k_url_ifc_property_info = @"/api/Property/v4?uri=%20{0}";
 
         private string _dictionaryURI;
 
@@ -18,17 +20,20 @@ namespace RaldaDor.bsDDConnectAPI.Infrastructure
             _dictionaryURI = string.IsNullOrWhiteSpace(dictionaryUri) || string.IsNullOrEmpty(dictionaryUri) ? k_url_ifc_class_info_default : dictionaryUri;
         }
 
+        // The environment variable BSDD_API_URL, when set, replaces the bsDD web API's address
+        private static string ApiUrl => Environment.GetEnvironmentVariable(k_url_api_env)?.TrimEnd('/') is string url && url != string.Empty ? url : k_url_api_default;
+
         public async Task<BsDDClass> GetIfcClassInfoAsync(string className)
         {
             var httpService = new HttpService();
-            var response = await httpService.GetRequestAsync<BsDDClass>(string.Format(k_url_ifc_class_info, _dictionaryURI, className));
+            var response = await httpService.GetRequestAsync<BsDDClass>(ApiUrl + string.Format(k_url_ifc_class_info, _dictionaryURI, className));
             return response;
         }
 
         public async Task<BsDDProperty> GetIfcPropertyInfoAsync(string propertyUri)
         {
             var httpService = new HttpService();
-            var response = await httpService.GetRequestAsync<BsDDProperty>(string.Format(k_url_ifc_property_info, propertyUri));
+            var response = await httpService.GetRequestAsync<BsDDProperty>(ApiUrl + string.Format(k_url_ifc_property_info, propertyUri));
             return response;
         }
     }
