@@ -49,7 +49,7 @@ namespace RaldaDor.bsDDConnectAPI.Tests
         }
 
         [Fact]
-        public void IsValidValue_LimitsIdentifiersAndLabelsTo255Characters()
+        public void IsValidValue_LimitsIdentifiersTo255CharactersButNotText()
         {
             Assert.True(_service.IsValidValue("IfcIdentifier", new string('a', 255)));
             Assert.False(_service.IsValidValue("IfcIdentifier", new string('a', 256)));
