@@ -20,8 +20,9 @@ namespace BsddApi
 
         public static void Main(string[] args)
         {
-            Start(args.Length > 0 ? args[0] : k_default_address);
-            Console.WriteLine($"bsDD web API stand-in listening on {(args.Length > 0 ? args[0] : k_default_address)}");
+            var address = args.Length > 0 ? args[0] : k_default_address;
+            Start(address);
+            Console.WriteLine($"bsDD web API stand-in listening on {address}");
             Thread.Sleep(Timeout.Infinite);
         }
 

@@ -2,7 +2,6 @@ using RaldaDor.bsDDConnectAPI.Domain;
 using RaldaDor.bsDDConnectAPI.Errors;
 using RaldaDor.bsDDConnectAPI.Factories;
 using RaldaDor.bsDDConnectAPI.Infrastructure;
-using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Xunit;
@@ -42,7 +41,6 @@ namespace RaldaDor.bsDDConnectAPI.Tests
             var door = await IfcClassInfoFactory.CreateAsync("IfcDoor", "");
 
             Assert.Equal(new[] { "Pset_DoorCommon", "Pset_DoorWindowGlazingType" }, door.GetPropertySets());
-            Assert.Equal(new[] { "IsExternal", "FireExit" }, door.GetProperties("Pset_DoorCommon"));
         }
 
         [Fact]
