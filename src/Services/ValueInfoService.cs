@@ -97,12 +97,12 @@ namespace RaldaDor.bsDDConnectApplication.Services
         private bool IsValidTime(string value) => IsValid(value, @"^(([0-1][0-9]|2[0-3]):[0-5][0-9]:[0-5][0-9](\.\d{1,})?([\+-]([0-1][0-9]|2[0-3]):[0-5][0-9])?$)");
 
         private bool IsValidDateTime(string value) => !string.IsNullOrEmpty(value)
-            && DateTime.TryParseExact(value, "o", CultureInfo.InvariantCulture, DateTimeStyles.None, out _);
+            && DateTime.TryParseExact(value, "yyyy-MM-ddTHH:mm:ss.FFFFFFFK", CultureInfo.InvariantCulture, DateTimeStyles.None, out _);
 
         private bool IsValidTimeStamp(string value) => IsValidInteger(value);
 
         private bool IsValidDuration(string value) => IsValid(value, @"^(-?)P(?=\d|T\d)(?:(\d+)Y)?(?:(\d+)M)?(?:(\d+)([DW]))?(?:T(?:(\d+)H)?(?:(\d+)M)?(?:(\d+(?:\.\d+)?)S)?)?$");
-        private bool IsValidPositiveDouble(string value) => IsValid(value, @"^((\d*\.\d+)|(\d+\.\d*)|(?:[1-9]\d*)?$)$");
+        private bool IsValidPositiveDouble(string value) => IsValid(value, @"^(?!0*\.?0*$)((\d*\.\d+)|(\d+\.\d*)|(?:[1-9]\d*)?$)$");
         private bool IsValidNonNegativeDouble(string value) => IsValid(value, @"^((\d*\.\d+)|(\d+\.\d*)|(?:[1-9]\d*|0)?$)$");
         private bool IsValidDouble(string value) => IsValid(value, @"^-?((\d*\.\d+)|(\d+\.\d*)|(?:[1-9]\d*|0)?$)$");
         private bool IsValidInteger(string value) => IsValid(value, @"^-?(?:[1-9]\d*|0)?$");

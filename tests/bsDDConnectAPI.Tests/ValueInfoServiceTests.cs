@@ -16,6 +16,7 @@ namespace RaldaDor.bsDDConnectAPI.Tests
         [InlineData("IfcDate", "2024-02-29")]
         [InlineData("IfcTime", "13:45:30.5+01:00")]
         [InlineData("IfcDateTime", "2024-05-01T13:45:30.0000000Z")]
+        [InlineData("IfcDateTime", "2024-05-01T13:45:30")]
         [InlineData("IfcTimeStamp", "1700000000")]
         [InlineData("IfcDuration", "P1Y2M3DT4H5M6.5S")]
         [InlineData("IfcInteger", "-42")]
@@ -41,6 +42,7 @@ namespace RaldaDor.bsDDConnectAPI.Tests
         [InlineData("IfcReal", "4,2")]
         [InlineData("IfcNonNegativeLengthMeasure", "-1")]
         [InlineData("IfcPositiveLengthMeasure", "0")]
+        [InlineData("IfcPositiveLengthMeasure", "0.0")]
         [InlineData("IfcNormalisedRatioMeasure", "1.5")]
         [InlineData("IfcUnknownMeasure", "1")]
         public void IsValidValue_RejectsWhatTheTypesRuleForbidsAndUnknownTypes(string ifcType, string value)
