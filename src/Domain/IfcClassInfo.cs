@@ -49,10 +49,10 @@ namespace RaldaDor.bsDDConnectAPI.Domain
                 return new List<string>();
             }
 
-            return _bsDDClass.classProperties.ToList()
+            return _bsDDClass.classProperties
                                 .Where(e => e.propertySet.StartsWith(k_pset_start, true, null))
                                 .Select(e => e.propertySet).Distinct()
-                                .Select(e => e).OrderBy(e => e).ToList();
+                                .OrderBy(e => e).ToList();
         }
 
         // If the BsDDClass is null, the list is empty
@@ -64,7 +64,7 @@ namespace RaldaDor.bsDDConnectAPI.Domain
             }
 
 
-            return _bsDDClass.classProperties.ToList()
+            return _bsDDClass.classProperties
                                 .Where(e => e.propertySet.StartsWith(k_qto_start, true, null))
                                 .Select(e => e.propertySet).Distinct().ToList();
         }
@@ -77,7 +77,7 @@ namespace RaldaDor.bsDDConnectAPI.Domain
                 return new List<string>();
             }
 
-            return _bsDDClass.classProperties.Select(e => e.propertySet).Distinct().Select(e => e).OrderBy(e => e).ToList();
+            return _bsDDClass.classProperties.Select(e => e.propertySet).Distinct().OrderBy(e => e).ToList();
         }
 
         public List<string> GetProperties(string propertySetName)
@@ -88,7 +88,7 @@ namespace RaldaDor.bsDDConnectAPI.Domain
             }
 
 
-            return _bsDDClass.classProperties.ToList()
+            return _bsDDClass.classProperties
                                 .Where(e => e.propertySet == propertySetName)
                                 .Select(e => e.name).ToList();
         }
@@ -97,9 +97,9 @@ namespace RaldaDor.bsDDConnectAPI.Domain
         {
             if (_bsDDClass != null && _bsDDClass.classProperties != null)
             {
-                Classproperty theMatch = _bsDDClass.classProperties.ToList()
+                Classproperty theMatch = _bsDDClass.classProperties
                                     .Where(e => e.name == propertyName)
-                                    .Select(e => e).FirstOrDefault();
+                                    .FirstOrDefault();
                 if (theMatch != null)
                 {
                     return new IfcPropertyInfo(theMatch);

@@ -30,7 +30,7 @@ namespace RaldaDor.bsDDConnectAPI.Domain
         {
             if (_classproperty == null || _classproperty.allowedValues == null)
                 return new List<IfcAllowedValue>();
-            return _classproperty.allowedValues.ToList().Select(e => new IfcAllowedValue(e.code, e.description)).ToList();
+            return _classproperty.allowedValues.Select(e => new IfcAllowedValue(e.code, e.description)).ToList();
         }
 
         #endregion

@@ -33,7 +33,7 @@ namespace RaldaDor.bsDDConnectAPI.Domain
         {
             if (_bsDDProperty == null || _bsDDProperty.allowedValues == null)
                 return new List<IfcAllowedValue>();
-            return _bsDDProperty.allowedValues.ToList().Select(e => new IfcAllowedValue(e.code, e.description)).ToList();
+            return _bsDDProperty.allowedValues.Select(e => new IfcAllowedValue(e.code, e.description)).ToList();
         }
 
         #endregion

@@ -13,9 +13,8 @@ namespace RaldaDor.bsDDConnectAPI.Factories
             var info = RequestCache.GetPropertyInfo(propertyUri);
             if (info != null) { return info; }
 
-            var requestedUri = propertyUri;
             var response = await LoadFromBsDDAsync(propertyUri, dictionaryUri);
-            info = new IfcPropertyInfoEx(requestedUri, response);
+            info = new IfcPropertyInfoEx(propertyUri, response);
             RequestCache.Add(info);
             return info;
         }

@@ -17,7 +17,7 @@ namespace RaldaDor.bsDDConnectAPI.Infrastructure
 
         public BsDataDictionary(string dictionaryUri)
         {
-            _dictionaryURI = string.IsNullOrWhiteSpace(dictionaryUri) || string.IsNullOrEmpty(dictionaryUri) ? k_url_ifc_class_info_default : dictionaryUri;
+            _dictionaryURI = string.IsNullOrWhiteSpace(dictionaryUri) ? k_url_ifc_class_info_default : dictionaryUri;
         }
 
         // The environment variable BSDD_API_URL, when set, replaces the bsDD web API's address
@@ -26,15 +26,13 @@ namespace RaldaDor.bsDDConnectAPI.Infrastructure
         public async Task<BsDDClass> GetIfcClassInfoAsync(string className)
         {
             var httpService = new HttpService();
-            var response = await httpService.GetRequestAsync<BsDDClass>(ApiUrl + string.Format(k_url_ifc_class_info, _dictionaryURI, className));
-            return response;
+            return await httpService.GetRequestAsync<BsDDClass>(ApiUrl + string.Format(k_url_ifc_class_info, _dictionaryURI, className));
         }
 
         public async Task<BsDDProperty> GetIfcPropertyInfoAsync(string propertyUri)
         {
             var httpService = new HttpService();
-            var response = await httpService.GetRequestAsync<BsDDProperty>(ApiUrl + string.Format(k_url_ifc_property_info, propertyUri));
-            return response;
+            return await httpService.GetRequestAsync<BsDDProperty>(ApiUrl + string.Format(k_url_ifc_property_info, propertyUri));
         }
     }
 }

@@ -19,7 +19,7 @@ namespace RaldaDor.bsDDConnectAPI.Services
         private e_input_type _inputType;
 
         public string IfcClassName { get { return _ifcClassName; } }
-        public Func<string, bool> Validator { get { return (_validator); } }
+        public Func<string, bool> Validator { get { return _validator; } }
         public e_input_type InputType { get { return _inputType; } set { _inputType = value; } }
 
         public ValueInfo(string ifcClassName, Func<string, bool> validator, e_input_type inputType)
