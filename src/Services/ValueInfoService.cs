@@ -110,8 +110,8 @@ namespace RaldaDor.bsDDConnectApplication.Services
 
         private bool IsValid(string value, string pattern)
         {
-            var _regexNumber = new Regex(pattern);
-            return !string.IsNullOrEmpty(value) && _regexNumber.IsMatch(value);
+            var regex = new Regex(pattern);
+            return !string.IsNullOrEmpty(value) && regex.IsMatch(value);
         }
 
         public bool IsValidValue(string IfcPropertyType, string value) =>
